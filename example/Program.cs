@@ -11,7 +11,7 @@ var vehicle = new GameObject().AddComponent<DemoVehicle>().transform;
 var track = new GameObject().AddComponent<LineRenderer>();
 track.gameObject.AddComponent<EdgeCollider2D>().points = [new(0, 0), new(10, 0), new(20, 0), new(30, 0)];
 track.positionCount = 4;
-for (int i = 0; i < 4; i++)
+for (int i = 0; i < track.positionCount; i++)
     track.SetPosition(i, new(i * 10, 0, 0));
 var prefab = new GameObject();
 prefab.AddComponent<LineRenderer>();
